@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RagdollSwitcher : MonoBehaviour
 {   
-    private bool ragdoll_switch;
+    private bool ragdoll_switch = true;
     public Vector3 kick;
     public Rigidbody kick_point;
     
