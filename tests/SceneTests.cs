@@ -5,7 +5,16 @@ public class SceneTests
 {
     public SceneTests() => Input.axes.Clear();
 
-    [Fact] public void HeroOpensGates() => Assert.True(Scene.Run().door.GetComponent<Doorman>().gate_left.localPosition.x > 0.7f);
+    [Fact]
+    public void HeroOpensAndClosesGates()
+    {
+        var s = Scene.Run();
+        var gate = s.door.GetComponent<Doorman>().gate_left;
+        Assert.True(gate.localPosition.x > 0.7f);
+        s.door.SendMessage("OnTriggerExit", s.hero.collider);
+        s.Play(10);
+        Assert.True(gate.localPosition.x < 0.2f);
+    }
 
     [Fact] public void FeatherInZoneTurnsSoft() => Assert.True(Scene.Run().feather.GetComponent<FeatherManager>().soft_feather.activeSelf);
 
