@@ -28,9 +28,9 @@ public class RagdollSwitcher : MonoBehaviour
             GetComponent<Animator>().enabled = ragdoll_switch;
             //turn character controller off as well
             GetComponent<CharacterController>().enabled = ragdoll_switch;
+            GetComponent<MovementManagerC>().enabled = ragdoll_switch;
             if (!ragdoll_switch) 
             { 
-                GetComponent<MovementManagerC>().enabled = ragdoll_switch;
                 kick_point.AddForce(kick);
             }
         }

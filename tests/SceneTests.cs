@@ -58,6 +58,6 @@ public class SceneTests
     {
         var s = new Scene();
         for (int i = 0; i < 2; i++) { Input.keysDown.Add(KeyCode.Space); s.Play(1); }
-        Assert.True(s.bone.rigidbody.isKinematic && s.hero.GetComponent<Animator>().enabled);
+        Assert.True(s.bone.rigidbody.isKinematic && s.hero.GetComponent<MovementManagerC>().enabled);
     }
 }
