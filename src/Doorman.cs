@@ -30,7 +30,7 @@ public class Doorman : MonoBehaviour
                 gate_left.localPosition = Vector3.Lerp(old_pos_gate_left, new Vector3(1.0f, old_pos_gate_left.y, old_pos_gate_left.z), i);
                 gate_right.localPosition = Vector3.Lerp(old_pos_gate_right, new Vector3(-1.0f, old_pos_gate_right.y, old_pos_gate_right.z), i);
                 foreach(Light l in entry_light){ l.intensity = Mathf.Lerp(l.intensity, 15.0f, i); }
-                i += 1.0f * Time.deltaTime * welcome_speed_factor;
+                i += Time.deltaTime * welcome_speed_factor;
                 yield return null;
             }
         }
@@ -40,7 +40,7 @@ public class Doorman : MonoBehaviour
                 gate_left.localPosition = Vector3.Lerp(old_pos_gate_left, new Vector3(0.0f, old_pos_gate_left.y, old_pos_gate_left.z), i); 
                 gate_right.localPosition = Vector3.Lerp(old_pos_gate_right, new Vector3(0.0f, old_pos_gate_right.y, old_pos_gate_right.z), i);
                 foreach(Light l in entry_light){ l.intensity = Mathf.Lerp(l.intensity, 0.0f, i); }
-                i += 1.0f * Time.deltaTime * welcome_speed_factor;
+                i += Time.deltaTime * welcome_speed_factor;
                 yield return null;
             }
         }
